@@ -1,0 +1,121 @@
+using System;
+using System.Collections;
+
+namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
+{
+	public enum Direction
+	{
+		Out=2,
+		In=1
+	}
+
+	public class Variable : IComparable
+	{
+		public int PDLen;
+		public string PdName;
+		public Direction PdDir;
+		public int PdLen,PdBytePos,PdBitPos;
+		public string PdAss;
+		/// <summary>
+		/// Room for 250 channels; addCR past that throws.
+		/// </summary>
+		public int[] CR = new int[250];
+		public int nCRs=1;
+		public string DeviceName;
+
+		public Variable(Entry rawdata, string pdsplit)
+		{
+			this.PDLen = int.Parse((string)rawdata.GetProperty("PDLen"));
+			this.PdName = (string)rawdata.GetProperty("PdName");
+			this.PdDir = (Direction)int.Parse((string)rawdata.GetProperty("PdDir"));
+			this.PdLen = int.Parse((string)rawdata.GetProperty("PdLen"));
+			this.PdBytePos = int.Parse((string)rawdata.GetProperty("PdBytePos"));
+			this.PdBitPos = int.Parse((string)rawdata.GetProperty("PdBitPos"));
+			this.PdAss = (string)rawdata.GetProperty("PdAss");
+			string crs = (string)rawdata.GetProperty("ParaChan");
+			this.DeviceName = (string)rawdata.GetProperty("DeviceName");
+			// Only the first channel before the split character is read; 255 means no channel.
+			CR[0] = int.Parse(crs.Split(pdsplit[0])[0]);
+			if (CR[0] == 255)
+				nCRs = 0;
+		}
+
+		public void addCR(int cr)
+		{
+			CR[nCRs] = cr;
+			nCRs++;
+		}
+
+		public override string ToString()
+		{
+			return PdName;
+		}
+
+		/// <summary>
+		/// Shifts later entries down by one; with nCRs at 250 the read of i + 1 runs past the
+		/// array.
+		/// </summary>
+		public void delCR(int index)
+		{
+			for (int i = index; i < nCRs; i++)
+				CR[i] = CR[i + 1];
+			nCRs--;
+		}
+
+		public static bool PCPSort=true;
+
+		/// <summary>
+		/// With a channel and PCPSort set, orders by first channel; otherwise by PdAss as
+		/// "major.minor", e.g. "3.2" before "3.10" since parts compare as numbers.
+		/// </summary>
+		public int CompareTo(object obj)
+		{
+			if ((nCRs != 0) && PCPSort)
+				return (this.CR[0] - ((Variable)obj).CR[0]);
+			else
+			{
+				string[] a = this.PdAss.Split(new char[] { '.' });
+				int t1b = short.Parse(a[0]);
+				int t2b = 0;
+				if (a.Length > 1)
+					t2b = short.Parse(a[1]); 
+				a = ((Variable)obj).PdAss.Split(new char[] { '.' });
+				int t1e = short.Parse(a[0]);
+				int t2e = 0;
+				if (a.Length > 1)
+					t2e = short.Parse(a[1]);
+				if (t1b == t1e)
+					return t2b - t2e;
+				else
+					return t1b - t1e;
+			}
+		}
+	}
+
+	public class VarList
+	{
+		private ArrayList items = new ArrayList();
+
+		public VarList()
+		{
+		}
+
+		public bool Exist(string Name)
+		{
+			foreach (string s in items)
+			{
+				if (s == Name)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		public void AddVar(string Name)
+		{
+			items.Add(Name);
+			items.Sort();
+		}
+	}
+}
