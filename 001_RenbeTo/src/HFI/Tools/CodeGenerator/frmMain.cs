@@ -858,7 +858,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator
             this.rbtnCsvSet_TD_Apostroph.Size = new System.Drawing.Size(69, 16);
             this.rbtnCsvSet_TD_Apostroph.TabIndex = 2;
             this.rbtnCsvSet_TD_Apostroph.Tag = "";
-            this.rbtnCsvSet_TD_Apostroph.Text = "|";
+            this.rbtnCsvSet_TD_Apostroph.Text = "'";
             this.rbtnCsvSet_TD_Apostroph.Click += new System.EventHandler(this.rbtnTxt_D_Click);
             // 
             // rbtnCsvSet_TD_Quote
@@ -1291,7 +1291,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator
                 lblCsvFileFilterable.Text = csvEntries.Count + "";
 
                 // Convert entries in variables...
-                Vars = Parsing.toVariables(csvEntries, ";");
+                Vars = Parsing.toVariables(csvEntries, pddiv);
                 if (Vars == null) { cbxCsvFileTransform.Checked = false; return; }
 
                 PCPs = Parsing.findPCPPartner(Vars);
@@ -1593,7 +1593,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator
 
             // Copy a codeblock, and insert it...
             _copyTemplates = new CopyTemplate();
-            _copyTemplates.ControllerName = PrjIniFile.IniReadValue("Project", "ControllerName");
+            _copyTemplates.ControllerName = txtControllerInstanceName.Text;
             _copyTemplates.IoDevices = Vars;
             _copyTemplates.PcpDevices = PCPs;
             _copyTemplates.MinimasterCompression = Convert.ToBoolean(PrjIniFile.IniReadValue("Controller", "MinimasterCompression"));

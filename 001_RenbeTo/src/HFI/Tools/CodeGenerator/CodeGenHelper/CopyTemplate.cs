@@ -524,6 +524,10 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
                         {
                             Line.Append(");");
                         }
+                        if (_fileType == FileType.vb)
+                        {
+                            Line.Append(")");
+                        }
                     }
                     else
                     {
@@ -630,6 +634,10 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
                         if (_fileType == FileType.cs)
                         {
                             Line.Append(");");
+                        }
+                        if (_fileType == FileType.vb)
+                        {
+                            Line.Append(")");
                         }
                     }
                     else
