@@ -448,13 +448,13 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
     ushort len  = 0;
 
 
-    // The first two confirmation bytes are the response code, the next two the flags; 0x834B is
+    // The first two confirmation bytes are the response code, the next two the flags; 0x830B is
     // the positive response to the 0x030B read sent in CompleteReadConfiguration (0x03 | 0x80 =
     // 0x83).
     int  CreateResult = ByteToInt32(confirmationData[0], confirmationData[1]);
     int  CreateFlags  = ByteToInt32(confirmationData[2], confirmationData[3]);
 
-    if (CreateResult != 0x834B) return;
+    if (CreateResult != 0x830B) return;
     if (CreateFlags == 0x02) return;
     // Checked after the header reads, so a buffer shorter than 4 bytes would throw before this
     // guard; _mxData is always 1024 bytes here.

@@ -71,6 +71,14 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
             _myApp.OnGetNewConfiguration += new NewConfigurationHandler(_myApp_OnGetNewConfiguration);
         }
 
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new FrmMain());
+        }
+
         private void Form1_Load(object sender, System.EventArgs e)
         {
             // set file location
@@ -635,6 +643,7 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
             this.toolTip1.SetToolTip(this.lbxDeviceList, "Click the right mouse button to use the context menue.");
             this.lbxDeviceList.SelectedIndexChanged += new System.EventHandler(this.lbxDeviceList_SelectedIndexChanged);
             this.lbxDeviceList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.lbxDeviceList_KeyDown);
+            this.lbxDeviceList.DoubleClick += new System.EventHandler(this.lbxDeviceList_DoubleClick);
             this.lbxDeviceList.MouseUp += new System.Windows.Forms.MouseEventHandler(this.listBox1_MouseUp);
             // 
             // contextMenu1
