@@ -1,10 +1,12 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using RenbeTo.AboutForm;
 using RenbeTo.HFI.Tools.CodeGenerator;
+using RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper;
 using Xunit;
 
 namespace HFI.Tests
@@ -165,6 +167,7 @@ namespace HFI.Tests
             Assert.Equal(1, Page);
             ReadCsv(DeviceExplorerCsv.Replace('\t', ',').Replace(",2,'Drive'", ",2|3,'Drive'"));
             Assert.Equal("4 + 1 PCP", Control<Label>("lblCsvFileTransform").Text);
+            Assert.Equal("Drive_IN", ((Variable)Private.Field<ArrayList>(_form, "Vars")[0]).PdName);
         }
 
         [Fact]
@@ -285,9 +288,7 @@ namespace HFI.Tests
                 about.Show();
                 Assert.Equal("About HFI Code Generator", about.Text);
                 Assert.Equal("HFI Code Generator" + Environment.NewLine + "Version : 3.00" + Environment.NewLine, Private.Field<Label>(about, "lblSoftware").Text);
-                Control[] shown = about.Controls.Cast<Control>().Where(c => c.Visible).ToArray();
-                Assert.All(shown, c => Assert.True(about.ClientRectangle.Contains(c.Bounds), c.Name));
-                Assert.All(shown, c => Assert.DoesNotContain(shown, o => o != c && o.Bounds.IntersectsWith(c.Bounds)));
+                Layout.AssertReadable(about);
             }
         }
 

@@ -71,13 +71,15 @@ namespace HFI.Tests
         [Fact]
         public void Size_ComesFromPDLenWithCompressionElseFromPdLen_AndOtherSizesAreByteArrays()
         {
-            string csv = Header + "16\t'Word'\t2\t8\t0\t0\t0\t255\t''\n48\t'Block'\t2\t48\t0\t0\t2\t255\t''\n";
+            string csv = Header + "16\t'Word'\t2\t8\t0\t0\t0\t255\t''\n48\t'Block'\t2\t48\t0\t0\t2\t255\t''\n48\t'Input'\t1\t48\t0\t0\t4\t255\t''\n";
 
             string compressed = Generate(csv, "HFI_CSharp", CopyTemplate.FileType.cs);
             Assert.Contains("Word  = new VarOutput(0,PD_Length.Word,8,0);", compressed);
             Assert.Contains("Block = new VarOutput(2,6);", compressed);
             Assert.Contains("Word  = new VarOutput(0,PD_Length.Byte,8,0);", Generate(csv, "HFI_CSharp", CopyTemplate.FileType.cs, false));
-            Assert.Contains("Private Block As VarOutput = New VarOutput(2,6)" + Environment.NewLine, Generate(csv, "HFI_VB", CopyTemplate.FileType.vb));
+            string vb = Generate(csv, "HFI_VB", CopyTemplate.FileType.vb);
+            Assert.Contains("Private Input As VarInput = New VarInput(4,6)" + Environment.NewLine, vb);
+            Assert.Contains("Private Block As VarOutput = New VarOutput(2,6)" + Environment.NewLine, vb);
         }
 
         [Fact]

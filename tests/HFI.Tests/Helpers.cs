@@ -156,4 +156,17 @@ namespace HFI.Tests
             get { return AppDomain.CurrentDomain.BaseDirectory; }
         }
     }
+
+    static class Layout
+    {
+        /// <summary>
+        /// Every visible control of form lies inside it and clear of the others.
+        /// </summary>
+        public static void AssertReadable(Form form)
+        {
+            Control[] shown = form.Controls.Cast<Control>().Where(c => c.Visible).ToArray();
+            Assert.All(shown, c => Assert.True(form.ClientRectangle.Contains(c.Bounds), c.Name));
+            Assert.All(shown, c => Assert.DoesNotContain(shown, o => o != c && o.Bounds.IntersectsWith(c.Bounds)));
+        }
+    }
 }
