@@ -221,6 +221,8 @@ namespace HFI.Tests
         [Fact]
         public void CreateCsv_WritesTheFileTheCodeGeneratorReads()
         {
+            // A bus terminal without process data first: it gets no line in the CSV.
+            File.WriteAllText(Path.Combine(_folder, "bus.txt"), "00 01 00 08\n00 02 C8 02\n00 03 C8 01\n00 04 42 C3\n");
             AddDevice("PLC", "127.0.0.1", "500");
             ReadBusConfiguration();
             string csv = Path.Combine(_folder, "bus.csv");
@@ -230,12 +232,13 @@ namespace HFI.Tests
                 Assert.Equal("The file \"" + csv + "\" was successfully written!", dialogs.Text);
             }
 
+            Assert.Equal(5, File.ReadAllLines(csv).Length);
             Entries table = new Entries(Parsing.ReadCSV(new MemoryStream(File.ReadAllBytes(csv)), "\t", ";", "'"));
             Assert.True(Parsing.isFilterable(table));
             ArrayList variables = Parsing.toVariables(Parsing.Filter(table), ";");
-            Assert.Equal(new[] { "MODULE_1_IN", "MODULE_2_OUT", "MODULE_3_IN", "MODULE_3_OUT" }, variables.Cast<Variable>().Select(v => v.PdName));
+            Assert.Equal(new[] { "MODULE_2_IN", "MODULE_3_OUT", "MODULE_4_IN", "MODULE_4_OUT" }, variables.Cast<Variable>().Select(v => v.PdName));
             Variable pcp = (Variable)Parsing.findPCPPartner(variables).Cast<Variable>().Single();
-            Assert.Equal("MODULE_3", pcp.DeviceName);
+            Assert.Equal("MODULE_4", pcp.DeviceName);
             Assert.Equal(2, pcp.CR[0]);
         }
 

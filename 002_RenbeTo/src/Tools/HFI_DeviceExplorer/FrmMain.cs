@@ -236,7 +236,11 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
                 sw.WriteLine("PDLen\tPdName\tPdDir\tPdLen\tPdBytePos\tPdBitPos\tPdAss\tParaChan\tDeviceName");
                 foreach (Module module in _myApp.BusConfig)
                 {
-                    sw.WriteLine(module.GenerateString(false));
+                    string line = module.GenerateString(false);
+                    if (line != "")
+                    {
+                        sw.WriteLine(line);
+                    }
                 }
                 sw.Flush();
                 sw.Close();
