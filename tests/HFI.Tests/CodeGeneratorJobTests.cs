@@ -141,6 +141,13 @@ namespace HFI.Tests
             Assert.Equal("5", Control<Label>("lblCsvFileRead").Text);
             Assert.Equal("4", Control<Label>("lblCsvFileFilterable").Text);
             Assert.Equal("4 + 1 PCP", Control<Label>("lblCsvFileTransform").Text);
+
+            ReadCsv(DeviceExplorerCsv + "8\t'Valve'\t2\t8\t0\t0\t3\t255\t\n");
+            Assert.Equal("5 + 1 PCP", Control<Label>("lblCsvFileTransform").Text);
+
+            ReadCsv(DeviceExplorerCsv.Split('\n')[0] + "\n0\t'Spare'\t1\t0\t0\t0\t4\t255\t''\n");
+            Assert.Equal("0", Control<Label>("lblCsvFileFilterable").Text);
+            Assert.Equal("0 + 0 PCP", Control<Label>("lblCsvFileTransform").Text);
         }
 
         [Fact]
@@ -168,6 +175,17 @@ namespace HFI.Tests
             ReadCsv(DeviceExplorerCsv.Replace('\t', ',').Replace(",2,'Drive'", ",2|3,'Drive'"));
             Assert.Equal("4 + 1 PCP", Control<Label>("lblCsvFileTransform").Text);
             Assert.Equal("Drive_IN", ((Variable)Private.Field<ArrayList>(_form, "Vars")[0]).PdName);
+
+            File.WriteAllText("settings.ini", "damaged");
+            using (Dialogs dialogs = new Dialogs())
+            {
+                Click("btnCsvSettings");
+                Assert.Equal("", dialogs.Text);
+            }
+            Assert.True(Control<RadioButton>("rbtnCsvSet_CD_Tabulator").Checked);
+            Click("btnNext");
+            ReadCsv(DeviceExplorerCsv);
+            Assert.Equal("4 + 1 PCP", Control<Label>("lblCsvFileTransform").Text);
         }
 
         [Fact]
@@ -230,6 +248,7 @@ namespace HFI.Tests
             Assert.Contains("Private MODULE_1_IN As VarInput = New VarInput(0,PD_Length.Word,8,0)", vb);
             Assert.Contains("plc.AddObject(MODULE_2_OUT)", vb);
             Assert.Contains("Private Sub Drive_OnEnableReady(ByVal Sender As Object) Handles Drive.OnEnableReady", vb);
+            Assert.DoesNotContain(" AddHandler", vb);
             Assert.DoesNotContain("Public Class", vb);
         }
 

@@ -50,6 +50,7 @@ namespace HFI.Tests
 
             string vb = Generate(csv, "HFI_VB", CopyTemplate.FileType.vb);
             Assert.Contains("\n'    Private Sensor As VarInput = New VarInput(1,PD_Length.Byte,8,0)", vb);
+            Assert.DoesNotContain("//", vb);
         }
 
         [Fact]
@@ -66,6 +67,9 @@ namespace HFI.Tests
             Assert.Contains("public PCP Drive       = new PCP(\"Drive\", 2);", cs);
             Assert.Contains("public PCP Drive_CR5   = new PCP(\"Drive_CR5\", 5);", cs);
             Assert.Contains("private void Drive_CR5_OnException(Exception ExceptionData)", cs);
+
+            string vb = Generate(Header + "16\t'Drive_IN'\t1\t16\t0\t0\t2\t2\t'ConveyorDrive'\n", "HFI_VB", CopyTemplate.FileType.vb);
+            Assert.Contains("Public WithEvents ConveyorDrive As PCP = New PCP(\"ConveyorDrive\", 2)", vb);
         }
 
         [Fact]

@@ -1737,7 +1737,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator
 
         private void Load_Config()
         {
-            Stream FS;
+            Stream FS = null;
             SaveData dataObject;
             DataContractSerializer deserializer;
 
@@ -1767,18 +1767,22 @@ namespace RenbeTo.HFI.Tools.CodeGenerator
             }
             catch (System.Exception)
             {
+                if (FS != null) { FS.Close(); }
                 // reset to defaults...
                 rbtnCsvSet_CD_Tabulator.Checked = true;
                 rbtnCsvSet_CD_Comma.Checked = false;
                 rbtnCsvSet_CD_VertLine.Checked = false;
+                coldiv = "\t";
 
                 rbtnCsvSet_PD_Tab.Checked = false;
                 rbtnCsvSet_PD_Semicolon.Checked = true;
                 rbtnCsvSet_PD_VertLine.Checked = false;
+                pddiv = ";";
 
                 rbtnCsvSet_TD_None.Checked = false;
                 rbtnCsvSet_TD_Quote.Checked = false;
                 rbtnCsvSet_TD_Apostroph.Checked = true;
+                textdiv = "'";
 
                 // safe default...
                 Save_Config();

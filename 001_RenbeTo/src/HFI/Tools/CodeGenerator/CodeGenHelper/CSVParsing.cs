@@ -130,14 +130,13 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
 		}
 
 		/// <summary>
-		/// Throws if built from a header only and nothing was added yet, since entries is still
-		/// null.
+		/// Zero if built from a header only and nothing was added yet.
 		/// </summary>
 		public int Count
 		{
 			get
 			{
-				return entries.Length;
+				return entries == null ? 0 : entries.Length;
 			}
 		}
 
@@ -251,6 +250,9 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
 			// Adds the last field, which has no trailing divider.
 			if (act != null)
 				result.Add(act);
+			// A divider at the end of the line is followed by one more, empty field.
+			if ((s == State.ParseNumber) || ((s == State.Neu) && (act != null)))
+				result.Add("");
 			return result.ToArray();
 		}
 

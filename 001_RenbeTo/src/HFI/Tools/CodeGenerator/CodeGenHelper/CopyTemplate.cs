@@ -188,6 +188,8 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
                 {
                     _fsSource.Close();
                 }
+                _srSource = null;
+                _fsSource = null;
 
                 // After this message, execution continues. GetReplacedFileContent then returns
                 // null when no reader could be opened.
@@ -195,16 +197,22 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
             }
 
             // Den gesamten Inhalt der Quelldatei inklusive Replace Code holen   
-            MemoryStream SourceStream = GetReplacedFileContent();
-
-            // Close all stream
-            if (_srSource != null)
+            MemoryStream SourceStream;
+            try
             {
-                _srSource.Close();
+                SourceStream = GetReplacedFileContent();
             }
-            if (_fsSource != null)
+            finally
             {
-                _fsSource.Close();
+                // Close all stream
+                if (_srSource != null)
+                {
+                    _srSource.Close();
+                }
+                if (_fsSource != null)
+                {
+                    _fsSource.Close();
+                }
             }
 
             // May be null. The caller must check before using it.
@@ -293,7 +301,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
             }
 
             // Valid codegenerator token found?
-            if ((StartMarker > 0) && (EndMarker > 0) && (StartMarker < EndMarker))
+            if ((StartMarker >= 0) && (EndMarker > 0) && (StartMarker < EndMarker))
             {
                 Position = StartMarker;
                 // The length excludes the start sequence. The end index points at the first
@@ -378,7 +386,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
             foreach (Variable Var in PcpDevices)
             {
                 // test first char if it is a digit
-                if (Char.IsDigit(Var.DeviceName[0]))
+                if ((Var.DeviceName != "") && Char.IsDigit(Var.DeviceName[0]))
                 {
                     Var.DeviceName = "_" + Var.DeviceName;
                 }
@@ -557,7 +565,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
             if (existMultipleVariables == true)
             {
                 DestinationStream.WriteLine();
-                DestinationStream.WriteLine(CodeIndention + "// TODO: VarInput Variable-Name found multiple times. Commented out the duplicate entries");
+                DestinationStream.WriteLine(CodeIndention + (_fileType == FileType.vb ? "'" : "//") + " TODO: VarInput Variable-Name found multiple times. Commented out the duplicate entries");
             }
 
             CloseRegion(CodeIndention, DestinationStream);
@@ -664,7 +672,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
             if (existMultipleVariables == true)
             {
                 DestinationStream.WriteLine();
-                DestinationStream.WriteLine(CodeIndention + "// TODO: VarOutput Variable-Name found multiple times. Commented out the duplicate entries");
+                DestinationStream.WriteLine(CodeIndention + (_fileType == FileType.vb ? "'" : "//") + " TODO: VarOutput Variable-Name found multiple times. Commented out the duplicate entries");
             }
 
             CloseRegion(CodeIndention, DestinationStream);
@@ -674,7 +682,8 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
 
         /// <summary>
         /// Writes one PCP field for each CR of every PCP entry. The field name is the device name,
-        /// or "PCP_" plus the CR number when the device name is empty.
+        /// with "_CR" plus the CR number from its second CR on, or "PCP_" plus the CR number when
+        /// the device name is empty.
         /// </summary>
         private bool CG_CreatePCP_Objects(int CodePosition, StreamWriter DestinationStream)
         {
@@ -684,15 +693,15 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
             OpenRegion(CodeIndention, "*** Create PCP variables", DestinationStream);
             foreach (Variable Var in PcpDevices)
             {
-                if (Line.Length > 0) 
-                    Line.Remove(0, Line.Length);
-
                 for (int i = 0; i < Var.nCRs; i++)
                 {
+                    if (Line.Length > 0) 
+                        Line.Remove(0, Line.Length);
+
                     int crNr = Var.CR[i];
                     string CRName = "PCP_" + crNr;
                     if (Var.DeviceName != "")
-                        CRName = Var.DeviceName;
+                        CRName = Var.DeviceName + (i > 0 ? "_CR" + crNr : "");
 
                     Line.Append(CodeIndention);
                     if (_fileType == FileType.cs)
@@ -713,7 +722,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
                     }
                     if (_fileType == FileType.vb)
                     {
-                        Line.Append("As PCP = New ");
+                        Line.Append(" As PCP = New ");
                     }
 
                     Line.Append("PCP(\"");
@@ -832,7 +841,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
             if (existMultipleVariables == true)
             {
                 DestinationStream.WriteLine();
-                DestinationStream.WriteLine(CodeIndention + "// TODO: VarInput Variable-Name found multiple times. Commented out the duplicate entries");
+                DestinationStream.WriteLine(CodeIndention + (_fileType == FileType.vb ? "'" : "//") + " TODO: VarInput Variable-Name found multiple times. Commented out the duplicate entries");
             }
 
             if (_fileType == FileType.cs)
@@ -903,7 +912,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
             if (existMultipleVariables == true)
             {
                 DestinationStream.WriteLine();
-                DestinationStream.WriteLine(CodeIndention + "// TODO: VarOutput Variable-Name found multiple times. Commented out the duplicate entries");
+                DestinationStream.WriteLine(CodeIndention + (_fileType == FileType.vb ? "'" : "//") + " TODO: VarOutput Variable-Name found multiple times. Commented out the duplicate entries");
             }
 
             if (_fileType == FileType.cs)
@@ -935,15 +944,15 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
 
             foreach (Variable Var in PcpDevices)
             {
-                if (Line.Length > 0) 
-                    Line.Remove(0, Line.Length);
-
                 for (int i = 0; i < Var.nCRs; i++)
                 {
+                    if (Line.Length > 0) 
+                        Line.Remove(0, Line.Length);
+
                     int crNr = Var.CR[i];
                     string CRName = "PCP_" + crNr;
                     if (Var.DeviceName != "")
-                        CRName = Var.DeviceName;
+                        CRName = Var.DeviceName + (i > 0 ? "_CR" + crNr : "");
 
                     Line.Append(CodeIndention);
                     Line.Append(ControllerName);
@@ -993,13 +1002,14 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
 
             if (_fileType == FileType.vb)
             {
-                // VB gets a comment header instead of a region around the subscriptions.
+                // VB gets a comment header instead of a region around the subscriptions. The VB
+                // event stubs subscribe with a Handles clause, so these lines are comments.
                 DestinationStream.WriteLine(CodeIndention + "'*** Events from the PCP ");
 
-                CodeEnable       = "{0}AddHandler {1}.OnEnableReady, New EnableReadyHandler(AddressOf {1}_OnEnableReady)";
-                CodeReadConfirm  = "{0}AddHandler {1}.OnReadConfirmationReceived, New ReadConfirmationReceiveHandler(AddressOf {1}_ReadConfirmationReceived)";
-                CodeWriteConfirm = "{0}AddHandler {1}.OnWriteConfirmationReceived, New WriteConfirmationReceiveHandler(AddressOf {1}_WriteConfirmationReceived)";
-                CodeError        = "{0}AddHandler {1}.OnException, New ExceptionHandler(AddressOf {1}_OnException)";
+                CodeEnable       = "{0}'AddHandler {1}.OnEnableReady, New EnableReadyHandler(AddressOf {1}_OnEnableReady)";
+                CodeReadConfirm  = "{0}'AddHandler {1}.OnReadConfirmationReceived, New ReadConfirmationReceiveHandler(AddressOf {1}_ReadConfirmationReceived)";
+                CodeWriteConfirm = "{0}'AddHandler {1}.OnWriteConfirmationReceived, New WriteConfirmationReceiveHandler(AddressOf {1}_WriteConfirmationReceived)";
+                CodeError        = "{0}'AddHandler {1}.OnException, New ExceptionHandler(AddressOf {1}_OnException)";
             }
 
             foreach (Variable Var in PcpDevices)
@@ -1009,7 +1019,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
                     int crNr = Var.CR[i];
                     string CRName = "PCP_" + crNr;
                     if (Var.DeviceName != "")
-                        CRName = Var.DeviceName;
+                        CRName = Var.DeviceName + (i > 0 ? "_CR" + crNr : "");
 
                     // Each subscription is followed by a blank line, so four statements use eight
                     // lines for each CR.
@@ -1055,15 +1065,15 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
 
             foreach (Variable Var in PcpDevices)
             {
-                if (Line.Length > 0) 
-                    Line.Remove(0, Line.Length);
-
                 for (int i = 0; i < Var.nCRs; i++)
                 {
+                    if (Line.Length > 0) 
+                        Line.Remove(0, Line.Length);
+
                     int crNr = Var.CR[i];
                     string CRName = "PCP_" + crNr;
                     if (Var.DeviceName != "")
-                        CRName = Var.DeviceName;
+                        CRName = Var.DeviceName + (i > 0 ? "_CR" + crNr : "");
 
                     // The heading line "Callbacks from <name>" is a comment in both languages.
                     Line.Append(CodeIndention); // Codeeinrückung
@@ -1114,8 +1124,8 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
                         }
                         if (_fileType == FileType.vb)
                         {
-                            // The VB stubs carry a Handles clause in addition to the AddHandler
-                            // lines written by CG_CreatePCP_Callbacks.
+                            // The VB stubs subscribe through a Handles clause; CG_CreatePCP_Callbacks
+                            // writes its AddHandler lines as comments.
                             Line.Append("ByVal Sender As Object) Handles ");
                             Line.Append(CRName);
                             Line.Append(".OnEnableReady");

@@ -52,12 +52,11 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
 		}
 
 		/// <summary>
-		/// Shifts later entries down by one; with nCRs at 250 the read of i + 1 runs past the
-		/// array.
+		/// Shifts later entries down by one.
 		/// </summary>
 		public void delCR(int index)
 		{
-			for (int i = index; i < nCRs; i++)
+			for (int i = index; i < nCRs - 1; i++)
 				CR[i] = CR[i + 1];
 			nCRs--;
 		}
@@ -65,13 +64,14 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
 		public static bool PCPSort=true;
 
 		/// <summary>
-		/// With a channel and PCPSort set, orders by first channel; otherwise by PdAss as
-		/// "major.minor", e.g. "3.2" before "3.10" since parts compare as numbers.
+		/// With a channel on either side and PCPSort set, orders by first channel, no channel
+		/// counting as 255 so that it comes last; otherwise by PdAss as "major.minor", e.g. "3.2"
+		/// before "3.10" since parts compare as numbers.
 		/// </summary>
 		public int CompareTo(object obj)
 		{
-			if ((nCRs != 0) && PCPSort)
-				return (this.CR[0] - ((Variable)obj).CR[0]);
+			if (((nCRs != 0) || (((Variable)obj).nCRs != 0)) && PCPSort)
+				return ((nCRs != 0 ? this.CR[0] : 255) - (((Variable)obj).nCRs != 0 ? ((Variable)obj).CR[0] : 255));
 			else
 			{
 				string[] a = this.PdAss.Split(new char[] { '.' });
