@@ -76,6 +76,7 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
       
       // The ping waits at most 2000 ms before the driver connection is attempted.
       r = p.Send(activDevice.GetIp(), 2000);
+      p.Dispose();
       if ((r != null) && (r.Status == IPStatus.Success))
       {
         _locDriver.ConnectionDTI  = String.Format("IBETHIP[{0}]N1_D",activDevice.GetIp());
@@ -136,6 +137,8 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
       {
         MessageBox.Show("ReceiveMessage returns: " + returnCode.ToString("X"), Application.ProductName);
         _actualState   = ServiceState.Error;
+        _waitForConfirmation = false;
+        RunService();
         return;
       }
     }
@@ -416,6 +419,7 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
       {
         MessageBox.Show("SendMessage returns: " + returnCode.ToString("X"), Application.ProductName);
         _actualState   = ServiceState.Error;
+        _waitForConfirmation = false;
         return -2;
       }
     }

@@ -259,6 +259,7 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
             // box, yields null.
             if (_frmEditDevice.ShowDialog() != DialogResult.OK)
             {
+                _frmEditDevice.Dispose();
                 return null;
             }
             Device _newDevice = new Device();
@@ -277,6 +278,7 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
                 // at the Device default.
                 MessageBox.Show("The entered value \"Process Data Watchdog\" is not an integer", Application.ProductName);
             }
+            _frmEditDevice.Dispose();
             return _newDevice;
         }
 
@@ -294,6 +296,7 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
             if (_frmEditDevice.ShowDialog() != DialogResult.OK)
             {
                 // On cancel the same instance is returned untouched.
+                _frmEditDevice.Dispose();
                 return device;
             }
             device.Name = _frmEditDevice._txtDeviceName.Text;
@@ -310,6 +313,7 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
             {
                 MessageBox.Show("The entered value \"Process Data Watchdog\" is not an integer", Application.ProductName);
             }
+            _frmEditDevice.Dispose();
             return device;
         }        
     }

@@ -126,8 +126,7 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
 
             modString = "Modul " + _number + " ";
 
-            // The opening bracket also opens for a PCP-only module, but the closing bracket below
-            // checks only input and output, so a module with just PCP shows "(PCP" with no ")".
+            // A module with PCP, input or output data gets its flags in brackets.
             if (_inData || _outData || Pcp)
             {
                 modString += "(";
@@ -159,7 +158,7 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
             {
                 modString += "A";
             }
-            if (_inData || _outData)
+            if (_inData || _outData || _pcp)
             {
                 modString += ")";
             }
