@@ -107,17 +107,19 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
                 {
                     try
                     {
-                        // Binary records are read until Deserialize throws; hitting end of stream
-                        // is the normal way the loop ends. A corrupt record also ends it silently,
-                        // so only the devices before it are loaded.
-                        while ((this._selectDevice = (Device)binFormat.Deserialize(fs)) != null)
+                        // Binary records are read up to the end of the stream. A damaged record
+                        // ends the loop with an error, so only the devices before it are loaded.
+                        while (fs.Position < fs.Length && (this._selectDevice = (Device)binFormat.Deserialize(fs)) != null)
                         {
                             lbxDeviceList.Items.Add(this._selectDevice);
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
-                        // end of document
+                        // The shorter list is written on close, so the damaged file is kept aside.
+                        fs.Close();
+                        File.Copy(_iniFilePath, _iniFilePath + ".bak", true);
+                        MessageBox.Show("The devicelist \"" + this._iniFilePath + "\" is damaged and has been kept as \"" + this._iniFilePath + ".bak\".\r\nException: " + ex.Message, Application.ProductName);
                     }
                     fs.Close();
                     if (lbxDeviceList.Items.Count > 0)
