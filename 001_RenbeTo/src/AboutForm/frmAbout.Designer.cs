@@ -91,7 +91,7 @@ namespace RenbeTo.AboutForm
             resources.ApplyResources(this.l_lbl_Email, "l_lbl_Email");
             this.l_lbl_Email.Name = "l_lbl_Email";
             this.l_lbl_Email.TabStop = true;
-            this.l_lbl_Email.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.l_lbl_Email.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.l_lblEmail_LinkClicked);
             // 
             // pbxUrlIcon
             // 

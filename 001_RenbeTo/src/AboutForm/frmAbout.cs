@@ -45,7 +45,7 @@ namespace RenbeTo.AboutForm
             }
         }
 
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void l_lblEmail_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             try
             {

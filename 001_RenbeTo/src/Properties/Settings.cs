@@ -28,7 +28,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.Properties
         }
 
         /// <summary>
-        /// The same file name Load_Config opens, so the CSV settings saved are the ones loaded.
+        /// Save_Config writes and Load_Config reads this file, so the CSV settings saved are the ones loaded.
         /// </summary>
         [System.Configuration.ApplicationScopedSetting()]
         [System.Configuration.DefaultSettingValue("settings.ini")]

@@ -48,8 +48,7 @@ namespace RenbeTo.HFI.DeviceExplorer
         /// </summary>
         internal static int XPoint(Size WindowSize)
         {
-            int x = 0;
-            x = (_mainWindow.Width - WindowSize.Width) / 2;
+            int x = (_mainWindow.Width - WindowSize.Width) / 2;
             if (x < 0) x = 0;
             return x;
         }
@@ -59,8 +58,7 @@ namespace RenbeTo.HFI.DeviceExplorer
         /// </summary>
         internal static int YPoint(Size WindowSize)
         {
-            int y = 0;
-            y = (_mainWindow.Height - WindowSize.Height) / 2;
+            int y = (_mainWindow.Height - WindowSize.Height) / 2;
             if (y < 0) y = 0;
             return y;
         }

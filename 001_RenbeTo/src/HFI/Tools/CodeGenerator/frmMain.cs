@@ -1535,7 +1535,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator
             // The parse file is copied from the template folder and then rewritten in place at the
             // same relative name in the target. The language number from the INI is cast to
             // CopyTemplate.FileType.
-            if (_copyTemplates.ModyfyCodeFile((CopyTemplate.FileType)Convert.ToInt32(PrjIniFile.IniReadValue("Project", "PrgLanguage")), SourceDirectory + "\\" + PrjIniFile.IniReadValue("Project", "ParseFile"), TargetDirectory + "\\" + PrjIniFile.IniReadValue("Project", "ParseFile")))
+            if (_copyTemplates.ModifyCodeFile((CopyTemplate.FileType)Convert.ToInt32(PrjIniFile.IniReadValue("Project", "PrgLanguage")), SourceDirectory + "\\" + PrjIniFile.IniReadValue("Project", "ParseFile"), TargetDirectory + "\\" + PrjIniFile.IniReadValue("Project", "ParseFile")))
             {
                 MessageBox.Show("Generation successful.\n" + ErrorCFG, Application.ProductName);
                 // The solution is expected at <target>\<template name>.sln.
@@ -1573,7 +1573,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator
         // Generates only the code with the variables and shows it...
         private void GenerateOneFile(string TargetDirectory)
         {
-            MemoryStream CodeMemory = new MemoryStream();
+            MemoryStream CodeMemory;
             string ErrorCFG = "";
 
             // Check INI File...
@@ -1607,17 +1607,17 @@ namespace RenbeTo.HFI.Tools.CodeGenerator
                 MessageBox.Show("Generation successful.\n" + ErrorCFG, Application.ProductName);
 
                 // Show
-                tbxGeneratedCode FormRichTextBox = new tbxGeneratedCode();
+                tbxGeneratedCode GeneratedCodeForm = new tbxGeneratedCode();
                 // The stream is rewound so the reader starts at the first byte.
                 CodeMemory.Seek(0, SeekOrigin.Begin);
 
                 TextReader reader = new StreamReader(CodeMemory);
-                FormRichTextBox.Content.Text = reader.ReadToEnd();
+                GeneratedCodeForm.Content.Text = reader.ReadToEnd();
 
                 this.GoToPage(0);
                 // Closing the code window closes the hidden main form, which ends the application.
-                FormRichTextBox.Closed += new EventHandler(diag_Closed);
-                FormRichTextBox.Show();
+                GeneratedCodeForm.Closed += new EventHandler(diag_Closed);
+                GeneratedCodeForm.Show();
                 this.Hide();
             }
             else
@@ -1743,7 +1743,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator
 
             try
             {
-                FS = new FileStream("settings.ini", FileMode.Open);
+                FS = new FileStream(Properties.Settings.Default.PathConfigurationFile, FileMode.Open);
                 deserializer = new DataContractSerializer(typeof(SaveData));
                 dataObject = (SaveData)deserializer.ReadObject(FS);
                 FS.Close();

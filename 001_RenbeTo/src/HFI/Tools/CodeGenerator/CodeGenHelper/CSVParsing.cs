@@ -160,15 +160,12 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
 			ArrayList parsedlines = new ArrayList();
 			while ((line = sr.ReadLine()) != null)
 			{
-				object[] parsedline = ParseLine(line, coldiv, pddiv, textdiv);
-				parsedlines.Add(parsedline);
+				parsedlines.Add(ParseLine(line, coldiv, pddiv, textdiv));
 			}
 			object[][] res = new object[parsedlines.Count][];
-			object[] parsedLines = parsedlines.ToArray();
 			for (int i = 0; i < res.Length;i++ )
 			{
-				object[] parsedline = (object[])parsedLines[i];
-				res[i] = parsedline;
+				res[i] = (object[])parsedlines[i];
 			}
 			return res;
 		}
@@ -194,7 +191,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
 			State s=State.Neu;
 			string act=null;
 			// A NUL character in the line also ends parsing, since it is used as the end marker.
-			for (char c = getnextstring(ref line); c != (char)0; c = getnextstring(ref line))
+			for (char c = getNextChar(ref line); c != (char)0; c = getNextChar(ref line))
 			{
 				switch (s)
 				{
@@ -259,11 +256,11 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
 		/// <summary>
 		/// Removes and returns the first character, or NUL when the line is empty.
 		/// </summary>
-		private static char getnextstring(ref string line)
+		private static char getNextChar(ref string line)
 		{
 			if (line.Length == 0)
 				return (char)0;
-			char c = line.ToCharArray()[0];
+			char c = line[0];
 			line = line.Substring(1,line.Length-1);
 			return c;
 		}
@@ -349,7 +346,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
 	}
 	
 	/// <summary>
-	/// Orders variables by name, ordinal-insensitive to nothing else; a null PdName throws.
+	/// Orders variables by name; a null PdName throws.
 	/// </summary>
 	class CompareVariables : IComparer
 	{

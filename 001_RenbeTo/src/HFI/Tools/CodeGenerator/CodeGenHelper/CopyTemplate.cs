@@ -10,7 +10,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
     /// <summary>
     /// Fills the code-generator markers in a C# or Visual Basic template with declarations,
     /// registrations and event handlers for process-data and PCP objects, then writes the result
-    /// over an existing target file. Set IoDevices and PcpDevices before calling ModyfyCodeFile,
+    /// over an existing target file. Set IoDevices and PcpDevices before calling ModifyCodeFile,
     /// because GenerateCode sorts and enumerates both lists for every marker.
     /// </summary>
     public class CopyTemplate
@@ -119,7 +119,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
         /// Returns true only if the target file already existed and was overwritten. A missing
         /// target is never created, and the call returns false.
         /// </summary>
-        public bool ModyfyCodeFile(FileType type, string sourceFile ,string targetFile)
+        public bool ModifyCodeFile(FileType type, string sourceFile ,string targetFile)
         {
             bool RetVal = false;
 
@@ -140,7 +140,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
             {
                 // OpenWrite does not truncate an existing file. The SetLength call below cuts off
                 // whatever remains of a longer previous content.
-                System.IO.FileStream fs = (System.IO.FileStream)System.IO.File.OpenWrite(TargetFileName);
+                System.IO.FileStream fs = System.IO.File.OpenWrite(TargetFileName);
                 // GetBuffer can return an array larger than the data. Only the first Length bytes
                 // are valid, which is why Length is passed as the count.
                 fs.Write(SourceStream.GetBuffer(), 0, (int)SourceStream.Length);
@@ -225,10 +225,10 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
         /// </summary>
         private MemoryStream GetReplacedFileContent()
         {
-            MemoryStream _msSource = new MemoryStream();
+            MemoryStream msSource = new MemoryStream();
 
             // Memory Streams für die Orginaldaten erstellen
-            StreamWriter SourceWriter = new StreamWriter(_msSource);
+            StreamWriter SourceWriter = new StreamWriter(msSource);
 
             // Returns before any line is read when no reader exists, so callers see null rather
             // than an empty stream.
@@ -263,7 +263,7 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
             // Schreibpuffer der Dateien auf den Stream übertragen
             SourceWriter.Flush();
 
-            return _msSource;
+            return msSource;
         }
 
         /// <summary>
@@ -1376,17 +1376,17 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
             int i = 1;
             int j = 0;
             Size     = "UNSUPPORTED";
-            short[] ma;
-            short[] ba;
-            string[] strArray;
+            short[] baseAddresses;
+            short[] bitOffsets;
+            string[] addresses;
 
             //  UINT8 = 1
             //  UINT16 = 2
             //  UINT32 = 4
             //  UINT64 = 8
-            int tmpPD_Len = (MinimasterCompression == true ? Var.PDLen : Var.PdLen);
-            int temp = tmpPD_Len / 8;
-            switch (temp)
+            int pdLength = (MinimasterCompression == true ? Var.PDLen : Var.PdLen);
+            int byteLength = pdLength / 8;
+            switch (byteLength)
             {
                 case 0:
                 case 1:
@@ -1417,42 +1417,42 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
                         i++;
                 }
 
-                ma = new short[i];
-                ba = new short[i];
+                baseAddresses = new short[i];
+                bitOffsets = new short[i];
 
-                strArray = Var.PdAss.Split(';');
-                foreach (string str in strArray)
+                addresses = Var.PdAss.Split(';');
+                foreach (string str in addresses)
                 {
-                    string[] strArray2 = str.Split('.');
-                    if (strArray2.Length != 1)
+                    string[] addressParts = str.Split('.');
+                    if (addressParts.Length != 1)
                     {
-                        ma[j] = short.Parse(strArray2[0]);
-                        ba[j] = short.Parse(strArray2[1]);
+                        baseAddresses[j] = short.Parse(addressParts[0]);
+                        bitOffsets[j] = short.Parse(addressParts[1]);
                     }
                     else
                     {
-                        ba[j] = 0;
-                        ma[j] = short.Parse(strArray2[0]);
+                        bitOffsets[j] = 0;
+                        baseAddresses[j] = short.Parse(addressParts[0]);
                     }
                     j++;
                 }
             }
             else
             {
-                ba = new short[1];
-                ma = new short[1];
+                bitOffsets = new short[1];
+                baseAddresses = new short[1];
                 // For a single address, "10.2" gives base 10 and bit 2, and "10" gives base 10 and
                 // bit 0.
-                string[] strArray3 = Var.PdAss.Split('.');
-                if (strArray3.Length != 1)
+                string[] addressParts = Var.PdAss.Split('.');
+                if (addressParts.Length != 1)
                 {
-                    ma[0] = short.Parse(strArray3[0]);
-                    ba[0] = short.Parse(strArray3[1]);
+                    baseAddresses[0] = short.Parse(addressParts[0]);
+                    bitOffsets[0] = short.Parse(addressParts[1]);
                 }
                 else
                 {
-                    ba[0] = 0;
-                    ma[0] = short.Parse(strArray3[0]);
+                    bitOffsets[0] = 0;
+                    baseAddresses[0] = short.Parse(addressParts[0]);
                 }
             }
 
@@ -1470,8 +1470,8 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
 
             // Only the first address part is used for the generated constructor. Any further parts
             // are parsed but not passed on.
-            BaseAddress = ma[0];
-            BitOffset = ba[0];
+            BaseAddress = baseAddresses[0];
+            BitOffset = bitOffsets[0];
         }
 
         /// <summary>

@@ -74,20 +74,20 @@ namespace RenbeTo.HFI.Tools.CodeGenerator.CodeGenHelper
 				return ((nCRs != 0 ? this.CR[0] : 255) - (((Variable)obj).nCRs != 0 ? ((Variable)obj).CR[0] : 255));
 			else
 			{
-				string[] a = this.PdAss.Split(new char[] { '.' });
-				int t1b = short.Parse(a[0]);
-				int t2b = 0;
-				if (a.Length > 1)
-					t2b = short.Parse(a[1]); 
-				a = ((Variable)obj).PdAss.Split(new char[] { '.' });
-				int t1e = short.Parse(a[0]);
-				int t2e = 0;
-				if (a.Length > 1)
-					t2e = short.Parse(a[1]);
-				if (t1b == t1e)
-					return t2b - t2e;
+				string[] parts = this.PdAss.Split(new char[] { '.' });
+				int thisMajor = short.Parse(parts[0]);
+				int thisMinor = 0;
+				if (parts.Length > 1)
+					thisMinor = short.Parse(parts[1]); 
+				parts = ((Variable)obj).PdAss.Split(new char[] { '.' });
+				int otherMajor = short.Parse(parts[0]);
+				int otherMinor = 0;
+				if (parts.Length > 1)
+					otherMinor = short.Parse(parts[1]);
+				if (thisMajor == otherMajor)
+					return thisMinor - otherMinor;
 				else
-					return t1b - t1e;
+					return thisMajor - otherMajor;
 			}
 		}
 	}
