@@ -18,8 +18,8 @@ namespace HFI.Tests
         {
             using (AppIoExplorer explorer = new AppIoExplorer())
             {
-                Assert.Equal((ushort)bits, Private.Call(explorer, "GetLenght", lengthCode, false));
-                Assert.Equal((ushort)words, Private.Call(explorer, "GetLenght", lengthCode, true));
+                Assert.Equal((ushort)bits, Private.Call(explorer, "GetLength", lengthCode, false));
+                Assert.Equal((ushort)words, Private.Call(explorer, "GetLength", lengthCode, true));
             }
         }
 

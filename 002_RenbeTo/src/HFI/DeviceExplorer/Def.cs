@@ -46,9 +46,9 @@ namespace RenbeTo.HFI.DeviceExplorer
     {
       // Centres the window horizontally within MainWindow, clamped at 0; e.g. widths 1024 and 400
       // give 312. MainWindowSize must be set first, otherwise the result is always 0.
-      int yp = (MainWindow.Width - windowSize.Width) / 2;
-      if (yp < 0) yp = 0;
-      return yp;
+      int xp = (MainWindow.Width - windowSize.Width) / 2;
+      if (xp < 0) xp = 0;
+      return xp;
     }
     /// <summary>
     /// Calculates the Y coordinate for the subwindow. Use this to place windows.
@@ -69,6 +69,7 @@ namespace RenbeTo.AboutForm
 	using System.Drawing;
 	using System.ComponentModel;
 	using System.Windows.Forms;
+	using RenbeTo.HFI.DeviceExplorer;
 
 	/// <summary>
 	/// Zusammenfassung für FrmAbout.
@@ -179,7 +180,7 @@ namespace RenbeTo.AboutForm
             resources.ApplyResources(this._lLblEmail, "_lLblEmail");
             this._lLblEmail.Name = "_lLblEmail";
             this._lLblEmail.TabStop = true;
-            this._lLblEmail.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this._lLblEmail.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.l_lblEmail_LinkClicked);
             // 
             // _pbxUrlIcon
             // 
@@ -228,7 +229,7 @@ namespace RenbeTo.AboutForm
         {
             // set project name
             Text += " HFI Device Explorer";
-            this._lblSoftware.Text = "HFI Device Explorer" + Environment.NewLine + String.Format("Version : {0}", "3.00") + Environment.NewLine;
+            this._lblSoftware.Text = Def.Settings.AppName + Environment.NewLine + String.Format("Version : {0}", Def.Settings.AppVersion) + Environment.NewLine;
         }
 
 		private void btnOK_Click(object sender, EventArgs e)
@@ -247,7 +248,7 @@ namespace RenbeTo.AboutForm
 			}
 		}
 
-		private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		private void l_lblEmail_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			try
 			{

@@ -63,24 +63,24 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
       }
     }
 
-    public bool Connect (Device activDevice)
+    public bool Connect (Device activeDevice)
     {       
       Ping     p               = new Ping();
       PingReply r;
 
       _serviceReady  = false;
-      _activeDevice  = activDevice;
+      _activeDevice  = activeDevice;
       
       // GetIp shows its own message and returns null for a bad address or name.
-      if (activDevice.GetIp() == null) return false;
+      if (activeDevice.GetIp() == null) return false;
       
       // The ping waits at most 2000 ms before the driver connection is attempted.
-      r = p.Send(activDevice.GetIp(), 2000);
+      r = p.Send(activeDevice.GetIp(), 2000);
       p.Dispose();
       if ((r != null) && (r.Status == IPStatus.Success))
       {
-        _locDriver.ConnectionDTI  = String.Format("IBETHIP[{0}]N1_D",activDevice.GetIp());
-        _locDriver.ConnectionMXI  = String.Format("IBETHIP[{0}]N1_M",activDevice.GetIp());
+        _locDriver.ConnectionDTI  = String.Format("IBETHIP[{0}]N1_D",activeDevice.GetIp());
+        _locDriver.ConnectionMXI  = String.Format("IBETHIP[{0}]N1_M",activeDevice.GetIp());
         _locDriver.IB_Sync        = false;
         // The driver ticks every 50 ms, so the 2-second confirmation timeout covers about 40
         // ticks.
@@ -372,7 +372,7 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
   /// <param name="lenCode">Datenlängen.</param>
   /// <param name="usedlength">0=Real Length; 1=Used Length.</param>
   /// <returns></returns>
-  private ushort GetLenght(int lenCode, bool usedlength)
+  private ushort GetLength(int lenCode, bool usedlength)
   {
     ushort StepSize=0;
 
@@ -448,8 +448,8 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
 
   private void CreateBusConfiguration (byte[] confirmationData)
   {
-    ushort len2 = 0;
-    ushort len  = 0;
+    ushort outputAddress = 0;
+    ushort inputAddress  = 0;
 
 
     // The first two confirmation bytes are the response code, the next two the flags; 0x830B is
@@ -468,53 +468,53 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
     int listCount   = ByteToInt32(confirmationData[14], confirmationData[15]);
 
     int crCounter=1;
-    Module brModule;
+    Module busModule;
     for (int i=16; i<16+listCount*4; i=i+4)
     {
-      brModule        = new Module();
-      brModule.Number = ByteToInt32(confirmationData[i], confirmationData[i+1]);
-      brModule.Id     = Convert.ToInt32(confirmationData[i+3]);
-      int lenZaehler  = Convert.ToInt32(confirmationData[i+2]);
+      busModule        = new Module();
+      busModule.Number = ByteToInt32(confirmationData[i], confirmationData[i+1]);
+      busModule.Id     = confirmationData[i+3];
+      int lenCode      = confirmationData[i+2];
 
       // Both top bits of the id set marks a PCP module, which gets input and output data and a
       // running Cr number starting at 2.
-      brModule.Pcp = (brModule.Id &192) == 192;
+      busModule.Pcp = (busModule.Id &192) == 192;
 
-      if (brModule.Pcp)
+      if (busModule.Pcp)
       {
-        brModule.InputData   = true;
-        brModule.OutputData  = true;
+        busModule.InputData   = true;
+        busModule.OutputData  = true;
         crCounter            = crCounter+1;
-        brModule.Cr          = crCounter;
+        busModule.Cr          = crCounter;
       }
       else
       {
-        brModule.InputData   = ((brModule.Id &2) == 2);
-        brModule.OutputData  = ((brModule.Id   &1) == 1);
+        busModule.InputData   = ((busModule.Id &2) == 2);
+        busModule.OutputData  = ((busModule.Id   &1) == 1);
       }
 
       // Inputs and outputs keep separate running addresses, so a module's input and output ranges
       // are counted independently.
-      if (brModule.InputData)
+      if (busModule.InputData)
       {
-        brModule.InputAddress     = len;
-        // GetLenght with usedlength true returns 16-bit words, doubled here to bytes; e.g. a
+        busModule.InputAddress     = inputAddress;
+        // GetLength with usedlength true returns 16-bit words, doubled here to bytes; e.g. a
         // length code of 0xC8 (8 bits) gives 1 word, so 2 bytes.
-        len                      += (ushort)( GetLenght(lenZaehler,true)*2);
-        brModule.InputEndAddress  = len;
+        inputAddress              += (ushort)( GetLength(lenCode,true)*2);
+        busModule.InputEndAddress  = inputAddress;
       }
 
-      if (brModule.OutputData)
+      if (busModule.OutputData)
       {
-        brModule.OutputAddress     = len2;
-        len2                      += (ushort)(GetLenght(lenZaehler,true)*2);
-        brModule.OutputEndAddress  = len2;
+        busModule.OutputAddress     = outputAddress;
+        outputAddress              += (ushort)(GetLength(lenCode,true)*2);
+        busModule.OutputEndAddress  = outputAddress;
       }
 
-      brModule.Length  = GetLenght(lenZaehler,false);
-      brModule.Width   = (ushort)( GetLenght(lenZaehler,true) * 2);
+      busModule.Length  = GetLength(lenCode,false);
+      busModule.Width   = (ushort)( GetLength(lenCode,true) * 2);
       
-      _actualBusConfiguration.Add(brModule);
+      _actualBusConfiguration.Add(busModule);
     }    
     if (_hdNewConfiguration != null ) _hdNewConfiguration(_actualBusConfiguration);
   }

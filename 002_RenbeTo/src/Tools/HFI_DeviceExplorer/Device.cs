@@ -61,11 +61,11 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
     {
       try
       {
-        IPAddress mxIPAddress = null;
+        IPAddress address = null;
         try
         {
-          mxIPAddress = IPAddress.Parse(_ipAddress);
-          if (mxIPAddress != null) return mxIPAddress.ToString();
+          address = IPAddress.Parse(_ipAddress);
+          if (address != null) return address.ToString();
         }
         catch
         {

@@ -253,24 +253,24 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
 
         public static Device ShowAddDialog()
         {
-            FrmEditDevice _frmEditDevice = new FrmEditDevice();
-            _frmEditDevice.Text = "Add New Device";
+            FrmEditDevice frmEditDevice = new FrmEditDevice();
+            frmEditDevice.Text = "Add New Device";
             // Any close other than OK, such as Escape, the Cancel button or the window's close
             // box, yields null.
-            if (_frmEditDevice.ShowDialog() != DialogResult.OK)
+            if (frmEditDevice.ShowDialog() != DialogResult.OK)
             {
-                _frmEditDevice.Dispose();
+                frmEditDevice.Dispose();
                 return null;
             }
-            Device _newDevice = new Device();
-            _newDevice.Name = _frmEditDevice._txtDeviceName.Text;
-            _newDevice.IpAddress = _frmEditDevice._txtIpAddress.Text;
-            _newDevice.ExpertModeSetting = _frmEditDevice._rbtnExpertMode.Checked;
-            _newDevice.PlugPlaySetting = _frmEditDevice._rbtnPnPMode.Checked;
+            Device newDevice = new Device();
+            newDevice.Name = frmEditDevice._txtDeviceName.Text;
+            newDevice.IpAddress = frmEditDevice._txtIpAddress.Text;
+            newDevice.ExpertModeSetting = frmEditDevice._rbtnExpertMode.Checked;
+            newDevice.PlugPlaySetting = frmEditDevice._rbtnPnPMode.Checked;
             try
             {
                 // Int32.Parse fails on empty, non-numeric or out-of-range text.
-                _newDevice.ProcessDataWatchdogTime = Int32.Parse(_frmEditDevice._tbxProcessDataWatchdog.Text);
+                newDevice.ProcessDataWatchdogTime = Int32.Parse(frmEditDevice._tbxProcessDataWatchdog.Text);
             }
             catch
             {
@@ -278,42 +278,42 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
                 // at the Device default.
                 MessageBox.Show("The entered value \"Process Data Watchdog\" is not an integer", Application.ProductName);
             }
-            _frmEditDevice.Dispose();
-            return _newDevice;
+            frmEditDevice.Dispose();
+            return newDevice;
         }
 
         public static Device ShowEditDialog(Device device)
         {
-            FrmEditDevice _frmEditDevice = new FrmEditDevice();
-            _frmEditDevice.Text = "Edit Device Parameter";
-            _frmEditDevice._txtDeviceName.Text = device.Name;
-            _frmEditDevice._txtIpAddress.Text = device.IpAddress;
+            FrmEditDevice frmEditDevice = new FrmEditDevice();
+            frmEditDevice.Text = "Edit Device Parameter";
+            frmEditDevice._txtDeviceName.Text = device.Name;
+            frmEditDevice._txtIpAddress.Text = device.IpAddress;
             // Both radio buttons share one group, so if both flags are true only PnP stays
             // checked. If both are false, Default mode stays checked.
-            _frmEditDevice._rbtnExpertMode.Checked = device.ExpertModeSetting;
-            _frmEditDevice._rbtnPnPMode.Checked = device.PlugPlaySetting;
-            _frmEditDevice._tbxProcessDataWatchdog.Text = device.ProcessDataWatchdogTime.ToString();
-            if (_frmEditDevice.ShowDialog() != DialogResult.OK)
+            frmEditDevice._rbtnExpertMode.Checked = device.ExpertModeSetting;
+            frmEditDevice._rbtnPnPMode.Checked = device.PlugPlaySetting;
+            frmEditDevice._tbxProcessDataWatchdog.Text = device.ProcessDataWatchdogTime.ToString();
+            if (frmEditDevice.ShowDialog() != DialogResult.OK)
             {
                 // On cancel the same instance is returned untouched.
-                _frmEditDevice.Dispose();
+                frmEditDevice.Dispose();
                 return device;
             }
-            device.Name = _frmEditDevice._txtDeviceName.Text;
-            device.IpAddress = _frmEditDevice._txtIpAddress.Text;
-            device.ExpertModeSetting = _frmEditDevice._rbtnExpertMode.Checked;
-            device.PlugPlaySetting = _frmEditDevice._rbtnPnPMode.Checked;
+            device.Name = frmEditDevice._txtDeviceName.Text;
+            device.IpAddress = frmEditDevice._txtIpAddress.Text;
+            device.ExpertModeSetting = frmEditDevice._rbtnExpertMode.Checked;
+            device.PlugPlaySetting = frmEditDevice._rbtnPnPMode.Checked;
             try
             {
                 // If parsing fails, the other fields are already overwritten but the old watchdog
                 // time is kept.
-                device.ProcessDataWatchdogTime = Int32.Parse(_frmEditDevice._tbxProcessDataWatchdog.Text);
+                device.ProcessDataWatchdogTime = Int32.Parse(frmEditDevice._tbxProcessDataWatchdog.Text);
             }
             catch
             {
                 MessageBox.Show("The entered value \"Process Data Watchdog\" is not an integer", Application.ProductName);
             }
-            _frmEditDevice.Dispose();
+            frmEditDevice.Dispose();
             return device;
         }        
     }

@@ -25,8 +25,8 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
         private Device _selectDevice;
         private ContextMenu contextMenu1;
         private System.Windows.Forms.Button btnCreateCsv;
-        private MenuItem mnuAddEnty;
-        private MenuItem mnuDeleteEnty;
+        private MenuItem mnuAddEntry;
+        private MenuItem mnuDeleteEntry;
         private MenuItem mnuEditEntry;
         private Button btnReadConfiguration;
         private MainMenu mainMenu1;
@@ -274,7 +274,7 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
             EditDevice();
         }
 
-        private void listBox1_MouseUp(object sender, MouseEventArgs e)
+        private void lbxDeviceList_MouseUp(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
@@ -283,12 +283,12 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
                 lbxDeviceList.SelectedIndex = lbxDeviceList.IndexFromPoint(lbxDeviceList.PointToClient(Cursor.Position));
                 if (lbxDeviceList.SelectedIndex == -1)
                 {
-                    this.mnuDeleteEnty.Enabled = false;
+                    this.mnuDeleteEntry.Enabled = false;
                     this.mnuEditEntry.Enabled = false;
                 }
                 else
                 {
-                    this.mnuDeleteEnty.Enabled = true;
+                    this.mnuDeleteEntry.Enabled = true;
                     this.mnuEditEntry.Enabled = true;
                 }
                 contextMenu1.Show(this, this.PointToClient(Cursor.Position));
@@ -338,17 +338,17 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
             this.Close();
         }
 
-        private void mnuAddEnty_Click(object sender, System.EventArgs e)
+        private void mnuAddEntry_Click(object sender, System.EventArgs e)
         {
             this.InsertDevice();
         }
 
-        private void mnuDeleteEnty_Click(object sender, System.EventArgs e)
+        private void mnuDeleteEntry_Click(object sender, System.EventArgs e)
         {
             this.DeleteDevice();
         }
 
-        private void mnuEditEnty_Click(object sender, System.EventArgs e)
+        private void mnuEditEntry_Click(object sender, System.EventArgs e)
         {
             this.EditDevice();
         }
@@ -516,8 +516,8 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
             this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
             this.lbxDeviceList = new System.Windows.Forms.ListBox();
             this.contextMenu1 = new System.Windows.Forms.ContextMenu();
-            this.mnuAddEnty = new System.Windows.Forms.MenuItem();
-            this.mnuDeleteEnty = new System.Windows.Forms.MenuItem();
+            this.mnuAddEntry = new System.Windows.Forms.MenuItem();
+            this.mnuDeleteEntry = new System.Windows.Forms.MenuItem();
             this.mnuEditEntry = new System.Windows.Forms.MenuItem();
             this.mainMenu1 = new System.Windows.Forms.MainMenu(this.components);
             this.menuItemFiles = new System.Windows.Forms.MenuItem();
@@ -650,32 +650,32 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
             this.lbxDeviceList.SelectedIndexChanged += new System.EventHandler(this.lbxDeviceList_SelectedIndexChanged);
             this.lbxDeviceList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.lbxDeviceList_KeyDown);
             this.lbxDeviceList.DoubleClick += new System.EventHandler(this.lbxDeviceList_DoubleClick);
-            this.lbxDeviceList.MouseUp += new System.Windows.Forms.MouseEventHandler(this.listBox1_MouseUp);
+            this.lbxDeviceList.MouseUp += new System.Windows.Forms.MouseEventHandler(this.lbxDeviceList_MouseUp);
             // 
             // contextMenu1
             // 
             this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.mnuAddEnty,
-            this.mnuDeleteEnty,
+            this.mnuAddEntry,
+            this.mnuDeleteEntry,
             this.mnuEditEntry});
             // 
-            // mnuAddEnty
+            // mnuAddEntry
             // 
-            this.mnuAddEnty.Index = 0;
-            this.mnuAddEnty.Text = "Add Entry";
-            this.mnuAddEnty.Click += new System.EventHandler(this.mnuAddEnty_Click);
+            this.mnuAddEntry.Index = 0;
+            this.mnuAddEntry.Text = "Add Entry";
+            this.mnuAddEntry.Click += new System.EventHandler(this.mnuAddEntry_Click);
             // 
-            // mnuDeleteEnty
+            // mnuDeleteEntry
             // 
-            this.mnuDeleteEnty.Index = 1;
-            this.mnuDeleteEnty.Text = "Delete Entry";
-            this.mnuDeleteEnty.Click += new System.EventHandler(this.mnuDeleteEnty_Click);
+            this.mnuDeleteEntry.Index = 1;
+            this.mnuDeleteEntry.Text = "Delete Entry";
+            this.mnuDeleteEntry.Click += new System.EventHandler(this.mnuDeleteEntry_Click);
             // 
             // mnuEditEntry
             // 
             this.mnuEditEntry.Index = 2;
             this.mnuEditEntry.Text = "Edit Entry";
-            this.mnuEditEntry.Click += new System.EventHandler(this.mnuEditEnty_Click);
+            this.mnuEditEntry.Click += new System.EventHandler(this.mnuEditEntry_Click);
             // 
             // mainMenu1
             // 
@@ -717,19 +717,19 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
             // 
             this.mnuAddDevice.Index = 0;
             this.mnuAddDevice.Text = "&Add device";
-            this.mnuAddDevice.Click += new System.EventHandler(this.mnuAddEnty_Click);
+            this.mnuAddDevice.Click += new System.EventHandler(this.mnuAddEntry_Click);
             // 
             // mnuEditDevice
             // 
             this.mnuEditDevice.Index = 1;
             this.mnuEditDevice.Text = "&Edit device";
-            this.mnuEditDevice.Click += new System.EventHandler(this.mnuEditEnty_Click);
+            this.mnuEditDevice.Click += new System.EventHandler(this.mnuEditEntry_Click);
             // 
             // mnuDeleteDevice
             // 
             this.mnuDeleteDevice.Index = 2;
             this.mnuDeleteDevice.Text = "&Delete device";
-            this.mnuDeleteDevice.Click += new System.EventHandler(this.mnuDeleteEnty_Click);
+            this.mnuDeleteDevice.Click += new System.EventHandler(this.mnuDeleteEntry_Click);
             // 
             // menuItemHelp
             // 
@@ -806,7 +806,7 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
             this.btnAddDevice.TabIndex = 1;
             this.btnAddDevice.Text = "&Add device";
             this.toolTip1.SetToolTip(this.btnAddDevice, "Adds an ETH-Device to the list above.");
-            this.btnAddDevice.Click += new System.EventHandler(this.mnuAddEnty_Click);
+            this.btnAddDevice.Click += new System.EventHandler(this.mnuAddEntry_Click);
             // 
             // btnEditDevice
             // 
@@ -817,7 +817,7 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
             this.btnEditDevice.TabIndex = 2;
             this.btnEditDevice.Text = "&Edit device";
             this.toolTip1.SetToolTip(this.btnEditDevice, "Edit the settings from the ETH-Device.");
-            this.btnEditDevice.Click += new System.EventHandler(this.mnuEditEnty_Click);
+            this.btnEditDevice.Click += new System.EventHandler(this.mnuEditEntry_Click);
             // 
             // gbxManageDevices
             // 

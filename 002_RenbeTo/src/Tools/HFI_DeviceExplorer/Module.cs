@@ -234,7 +234,7 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
                 input.Append("\t");
                 input.Append("0");                                      //x is always 0 for Inputdata
                 input.Append("\t");
-                input.Append("0");                                      //x is alway sby default 0
+                input.Append("0");                                      //x is always 0 by default
                 input.Append("\t");
                 input.Append(_addrIn.ToString());                       //0
                 input.Append("\t");
@@ -255,7 +255,7 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
                 output.Append("\t");
                 output.Append("0");                                     //x is always 0 for Outputdata
                 output.Append("\t");
-                output.Append("0");                                     //x is alway sby default 0
+                output.Append("0");                                     //x is always 0 by default
                 output.Append("\t");
                 output.Append(_addrOut.ToString());                     //0
                 output.Append("\t");
@@ -279,6 +279,7 @@ namespace RenbeTo.Tools.HFI_DeviceExplorer
             {
                 return input.ToString();
             }
+            else
             {
                 return "";
             }
